@@ -19,9 +19,8 @@ namespace RenreTec.Utils
 				// no-op.
 				mWriter = new StreamWriter(path, append);				
 				
-			} catch (Exception e)
+			} catch (Exception)
 			{
-				string msg = e.Message;
 			}
 		}
 
@@ -91,9 +90,8 @@ namespace RenreTec.Utils
 					mWriter.Flush();
 					
 				}
-			} catch (Exception e)
+			} catch (Exception)
 			{
-				string msg = e.Message;
 			}
 		}
 
